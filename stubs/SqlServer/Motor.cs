@@ -41,6 +41,7 @@ namespace SqlServer
             _conexion.Open();
             _conexion.CreateFunction("DATEDIFF_DAY", (string desde, string hasta) =>
                 desde == null || hasta == null ? (int?)null : (Fecha(hasta) - Fecha(desde)).Days);
+            // EF pregunta EngineEdition para elegir su dialecto: 3 es un servidor propio, no Azure (5)
             _conexion.CreateFunction("serverproperty", (string propiedad) => propiedad == "EngineEdition" ? 3 : (int?)null);
         }
 
