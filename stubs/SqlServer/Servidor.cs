@@ -220,7 +220,8 @@ namespace SqlServer
         private static void Escribir(BinaryWriter r, Resultado resultado)
         {
             var clases = resultado.Columnas.Select(c => Regex.Match(c.Tipo.ToLowerInvariant(), "^(bigint|int|float|decimal|date)").Value).ToArray();
-            var escalas = resultado.Columnas.Select(c => Regex.Match(c.Tipo, @"\((\d+),\s*(\d+)\)")).ToArray();
+            var decimales = resultado.Columnas.Select(c => Regex.Match(c.Tipo, @"\((\d+),\s*(\d+)\)")).ToArray();
+            var escalas = decimales.Select(m => m.Success ? int.Parse(m.Groups[2].Value) : 0).ToArray();
             r.Write((byte)0x81);
             r.Write((ushort)clases.Length);
             for (int i = 0; i < clases.Length; i++)
@@ -232,7 +233,7 @@ namespace SqlServer
                     case "int": r.Write(new byte[] { 0x26, 4 }); break;
                     case "bigint": r.Write(new byte[] { 0x26, 8 }); break;
                     case "float": r.Write(new byte[] { 0x6D, 8 }); break;
-                    case "decimal": r.Write(new byte[] { 0x6A, 17, byte.Parse(escalas[i].Groups[1].Value), byte.Parse(escalas[i].Groups[2].Value) }); break;
+                    case "decimal": r.Write(new byte[] { 0x6A, 17, byte.Parse(decimales[i].Groups[1].Value), (byte)escalas[i] }); break;
                     case "date": r.Write((byte)0x28); break;
                     default: r.Write((byte)0xE7); r.Write((ushort)8000); r.Write(Colacion); break;
                 }
@@ -243,7 +244,7 @@ namespace SqlServer
             {
                 r.Write((byte)0xD1);
                 for (int i = 0; i < clases.Length; i++)
-                    Valor(r, clases[i], clases[i] == "decimal" ? int.Parse(escalas[i].Groups[2].Value) : 0, fila[i]);
+                    Valor(r, clases[i], escalas[i], fila[i]);
             }
         }
 
