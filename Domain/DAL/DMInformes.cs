@@ -52,8 +52,8 @@ namespace Domain.DAL
 
             InformesContext _context = new InformesContext();
 
-            SqlParameter _fecha = new SqlParameter("@fecha", System.Data.SqlDbType.Int);
-            _fecha.Value = numeroSemana;
+            SqlParameter _numeroSemana = new SqlParameter("@numeroSemana", System.Data.SqlDbType.Int);
+            _numeroSemana.Value = numeroSemana;
 
             SqlParameter _tipoOS = new SqlParameter("@tipoOS", System.Data.SqlDbType.Int);
             _tipoOS.Value = idTipoOS;
@@ -63,8 +63,8 @@ namespace Domain.DAL
 
             String _sql = "spGetInformeSemanal";
 
-            var info = _context.Database.SqlQuery<InformeProcesado>("EXEC " + _sql + " @fecha, @tipoOS, @estadoOperacion",
-                _fecha, _tipoOS, _estadoOperacion).ToList();
+            var info = _context.Database.SqlQuery<InformeProcesado>("EXEC " + _sql + " @numeroSemana, @tipoOS, @estadoOperacion",
+                _numeroSemana, _tipoOS, _estadoOperacion).ToList();
 
             return info;
         }
