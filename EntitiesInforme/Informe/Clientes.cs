@@ -1,5 +1,3 @@
-using System;
-
 namespace EntitiesInforme.Informe
 {
     using System;
